@@ -4,6 +4,11 @@ public class dialoogVR1 : MonoBehaviour
 {
     private updateDialouge dialoog;
 
+    void Awake()
+    {
+        dialoog = GetComponent<updateDialouge>();
+    }
+
     /// <summary>
     /// Both methods give dialoog the same three sentences.
     /// </summary>
