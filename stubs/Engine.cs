@@ -109,7 +109,7 @@ namespace UnityEngine
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 components.Remove(c);
-                routines.ForEach(r => r.done |= r.owner == c);
+                routines.ForEach(r => r.done |= ReferenceEquals(r.owner, c));
             }
         }
 

@@ -92,7 +92,7 @@ namespace UnityEngine
         {
             foreach (Coroutine c in Engine.routines)
             {
-                if (c.owner == this)
+                if (ReferenceEquals(c.owner, this))
                 {
                     c.done = true;
                 }
