@@ -39,7 +39,7 @@ public static class Program
             if (words.Length == 1 && (words[0] == "e" || words[0] == "q" || words[0] == "w"))
             {
                 Input.PressKey(words[0]);
-                Run(1);
+                Run(6);
                 Input.ReleaseKey(words[0]);
             }
             else if (number && (words[0] == "turn" || words[0] == "tilt"))

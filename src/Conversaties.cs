@@ -52,6 +52,8 @@ public class Conversaties : MonoBehaviour
             }else{
                 interText.text = "";
             }
+        }else{
+            interText.text = "";
         }
     }
 }

@@ -62,6 +62,7 @@ public class DialogueManager : MonoBehaviour
 
     public void StartDialouge (updateDialouge dialouge)
     {
+        this.dialouge = dialouge;
         sentences.Clear();
         foreach (string sentence in dialouge.sentences)
         {
@@ -132,7 +133,6 @@ public class DialogueManager : MonoBehaviour
             GameObject.Find("MainCamera").GetComponent<RayPoiint>().Dialoog = true;
             GameObject.Find("DialoogBox").GetComponent<HideShow>().waar = true;
             StartDialouge(dialouge);
-            DisplayNextSentence();
         }
     }
 }

@@ -17,6 +17,10 @@ public class updateDialouge : MonoBehaviour
 
     private bool PlayedProc;
 
+    private bool PlayedPapaboos;
+
+    private bool EindschermGestart;
+
 
     private bool continueConvo;
 
@@ -268,8 +272,12 @@ public class updateDialouge : MonoBehaviour
                 }
                 objectiveSource.loop = false;
 
-                // Starts the countdown to the end scene while the last sentence is shown.
-                StartCoroutine(eindscherm());
+                // Starts the countdown to the end scene once, while the last sentence is shown.
+                if (EindschermGestart == false)
+                {
+                    StartCoroutine(eindscherm());
+                    EindschermGestart = true;
+                }
             }
 
             if (telling == 0)
@@ -674,7 +682,11 @@ public class updateDialouge : MonoBehaviour
 
                 if(telling == 5)
                 {
-                    papaboos.Play();
+                    if (PlayedPapaboos == false)
+                    {
+                        papaboos.Play();
+                        PlayedPapaboos = true;
+                    }
                 }
 
                 // At the seventh sentence the scene fades to huis. Returning skips the rest of
@@ -715,7 +727,11 @@ public class updateDialouge : MonoBehaviour
 
                 if (telling == 5)
                 {
-                    papaboos.Play();
+                    if (PlayedPapaboos == false)
+                    {
+                        papaboos.Play();
+                        PlayedPapaboos = true;
+                    }
                 }
 
                 if (telling == 2 && convoId == 2)

@@ -41,7 +41,7 @@ public class GameTests
     static void Press(string key, int frames = 60)
     {
         Input.PressKey(key);
-        Frames(1);
+        Frames(6);
         Input.ReleaseKey(key);
         Frames(frames);
     }
@@ -160,21 +160,29 @@ public class GameTests
         Assert.Null(GameObject.Find("Henk"));
     }
 
-    [Fact]
-    public void YasaisQOpensItsBranchWhichFadesToHuis()
+    [Theory]
+    [InlineData("q", "Yeah I did")]
+    [InlineData("w", "No? What’s going on")]
+    public void YasaisAnswerOpensItsBranchWhichPlaysPapaboosOnceAndFadesToHuis(string answer, string first)
     {
         Face("Yasai");
         for (int i = 0; i < 4; i++)
         {
             Press("e");
         }
-        Press("q");
-        Assert.StartsWith("Yeah I did", Line);
+        TextWriter console = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        Press(answer);
+        Console.SetError(console);
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.StartsWith(first, Line);
         for (int i = 0; i < 6; i++)
         {
             Press("e");
         }
         Frames(30);
+        Assert.Equal(1, AudioSource.started.Count(s => s.clip.name == "papaboos"));
         Assert.Equal("huis", SceneManager.lastLoaded);
     }
 
