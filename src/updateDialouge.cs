@@ -84,8 +84,6 @@ public class updateDialouge : MonoBehaviour
 
     private bool Unhelpful;
 
-    private static Dictionary<string, int> ad;
-
     // Start is called before the first frame update
     void Start()
     {
