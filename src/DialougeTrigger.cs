@@ -72,7 +72,6 @@ public class DialougeTrigger : MonoBehaviour
         Dialoog = GameObject.Find("MainCamera").GetComponent<RayPoiint>().Dialoog;
         naam = cam.GetComponent<RayPoiint>().objectName;
         label = cam.GetComponent<RayPoiint>().objectTag;
-        string headText = "hoofd" + naam;
 
         if (label == "persoon" || label == "shopkeeper" || label == "visitor" || label == "businessboi")
         {

@@ -40,8 +40,6 @@ public class collisionGesprek : MonoBehaviour
         naam = cam.GetComponent<RayPoiint>().objectName;
         label = cam.GetComponent<RayPoiint>().objectTag;
 
-        string school = "hoofd" + naam;
-
          // Intern targets start a conversation only once; the object named naam is then destroyed.
          if(label == "Intern" && Dialoog == false)
         {
