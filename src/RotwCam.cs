@@ -22,8 +22,8 @@ public class RotwCam : MonoBehaviour
         mouseInputy = Input.GetAxis("Mouse Y") * Sensitivity;
 
         // Negated so moving the mouse up pitches the view up.
-        Vector3 moveleftright = new Vector3 (mouseInputy * -1, 0, 0);
-        transform.Rotate(moveleftright);
+        Vector3 moveupdown = new Vector3 (mouseInputy * -1, 0, 0);
+        transform.Rotate(moveupdown);
     }
 
 }
