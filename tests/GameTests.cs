@@ -46,6 +46,25 @@ public class GameTests
         Frames(frames);
     }
 
+    /// <summary>
+    /// What the scripts log to the console while act runs.
+    /// </summary>
+    static string Logged(Action act)
+    {
+        TextWriter console = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            act();
+        }
+        finally
+        {
+            Console.SetError(console);
+        }
+        return log.ToString();
+    }
+
     static void Hold(string axis, float value, int frames)
     {
         Input.SetAxis(axis, value);
@@ -170,12 +189,7 @@ public class GameTests
         {
             Press("e");
         }
-        TextWriter console = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
-        Press(answer);
-        Console.SetError(console);
-        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.DoesNotContain("Exception", Logged(() => Press(answer)));
         Assert.StartsWith(first, Line);
         for (int i = 0; i < 6; i++)
         {
@@ -384,12 +398,7 @@ public class GameTests
         Assert.True(source.loop);
 
         AudioSource.started.Clear();
-        TextWriter console = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
-        first.Play("missing");
-        Console.SetError(console);
-        Assert.Contains("sound missing not found!", log.ToString());
+        Assert.Contains("sound missing not found!", Logged(() => first.Play("missing")));
         Assert.Empty(AudioSource.started);
 
         new GameObject("second").AddComponent<AudioManager>().clips = new Sound[0];
